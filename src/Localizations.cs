@@ -7,8 +7,8 @@ namespace MS800
     {
         /// <summary>
         /// Applies one language table to the application-wide resource dictionary, so every element
-        /// bound to these keys picks up the new text. The first pass only overwrites keys that
-        /// already exist in the resources, so a table entry with an unknown key is silently
+        /// bound to these keys picks up the new text. The first pass only writes keys that the
+        /// English reference table holds, so a table entry with an unknown key is silently
         /// ignored. The second pass writes the English text for every key the chosen table lacks,
         /// which lets a partial table still show a full interface. English entries are assigned
         /// even when the key is not yet in the resources, so they can add keys. Each key is written
@@ -18,7 +18,7 @@ namespace MS800
         {
             foreach (var kv in language)
             {
-                if (resources.Contains(kv.Key)) resources[kv.Key] = kv.Value;
+                if (english.ContainsKey(kv.Key)) resources[kv.Key] = kv.Value;
             }
             foreach (var kv in english)
             {

@@ -95,10 +95,13 @@ namespace MS800.UI
                 // SolidColorBrush.
                 DataModel.ColorDictionary[i] = ((System.Windows.Media.SolidColorBrush)ChanelBorder.Background).Color;
 
-                // The dictionary is updated first, so the channel list and the voltage chart read
+                // The dictionary is updated first, so the channel list and the four charts read
                 // the new colour from it.
                 DataModel.ChanelList[i-1].Color = new System.Windows.Media.SolidColorBrush(DataModel.ColorDictionary[i]);
                 MainWindow.VoltageChart.Series[i - 1].Color = DataModel.ColorDictionary[i];
+                MainWindow.CurrentChart.Series[i - 1].Color = DataModel.ColorDictionary[i];
+                MainWindow.TemperatureChart.Series[i - 1].Color = DataModel.ColorDictionary[i];
+                MainWindow.CapacityChart.Series[i - 1].Color = DataModel.ColorDictionary[i];
             }
 
             // Runs once after the loop, so the bars chart is updated after every channel is set.
