@@ -318,38 +318,37 @@ namespace MS800
         };
 
         /// <summary>
-        /// Only the "Name" key matches the English key set. All other interface text comes from the
-        /// English fallback, and the other entries are applied only if the resources already
-        /// contain those keys.
+        /// Holds "Name" and the language labels of the settings tab; all other interface text comes
+        /// from the English fallback.
         /// </summary>
         public readonly static Dictionary<string, string> russian = new Dictionary<string, string>()
         {
             { "Name", "russian" },
-            { "Language", "Язык" },
-            { "ChoseLanguage", "Выбрать Язык" },
+            { "Settings_Language", "Язык" },
+            { "Settings_ChoseLanguage", "Выбрать Язык" },
         };
 
         /// <summary>
-        /// Same coverage as the Russian table: apart from "Name", the interface text falls back to
-        /// English.
+        /// Same coverage as the Russian table: apart from the language labels, the interface text
+        /// falls back to English.
         /// </summary>
         public readonly static Dictionary<string, string> belarusian = new Dictionary<string, string>()
         {
             { "Name", "belarusian" },
-            { "Language", "Мова" },
-            { "ChoseLanguage", "Выберыце мову" },
+            { "Settings_Language", "Мова" },
+            { "Settings_ChoseLanguage", "Выберыце мову" },
             
         };
 
         /// <summary>
-        /// Same coverage as the Russian table: apart from "Name", the interface text falls back to
-        /// English.
+        /// Same coverage as the Russian table: apart from the language labels, the interface text
+        /// falls back to English.
         /// </summary>
         public readonly static Dictionary<string, string> spanish = new Dictionary<string, string>()
         {
             { "Name", "spanish" },
-            { "Language", "Idioma" },
-            { "ChoseLanguage", "Elegir idioma" },
+            { "Settings_Language", "Idioma" },
+            { "Settings_ChoseLanguage", "Elegir idioma" },
         };
 
         /// <summary>
@@ -465,25 +464,25 @@ namespace MS800
         };
 
         /// <summary>
-        /// Same coverage as the Russian table: apart from "Name", the interface text falls back to
-        /// English.
+        /// Same coverage as the Russian table: apart from the language labels, the interface text
+        /// falls back to English.
         /// </summary>
         public readonly static Dictionary<string, string> chinese = new Dictionary<string, string>()
         {
             { "Name", "chinese" },
-            { "Language", "語言" },
-            { "ChoseLanguage", "選擇語言" },
+            { "Settings_Language", "語言" },
+            { "Settings_ChoseLanguage", "選擇語言" },
         };
 
         /// <summary>
-        /// Same coverage as the Russian table: apart from "Name", the interface text falls back to
-        /// English.
+        /// Same coverage as the Russian table: apart from the language labels, the interface text
+        /// falls back to English.
         /// </summary>
         public readonly static Dictionary<string, string> polish = new Dictionary<string, string>()
         {
             { "Name", "polish" },
-            { "Language", "Język" },
-            { "ChoseLanguage", "Wybierz język" },
+            { "Settings_Language", "Język" },
+            { "Settings_ChoseLanguage", "Wybierz język" },
         };
 
         /// <summary>

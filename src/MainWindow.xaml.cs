@@ -138,7 +138,7 @@ namespace MS800
                 SaveFileDialog saveFileDialog = new SaveFileDialog()
                 {
                     Filter = "PDF Files (*.pdf) | *.pdf",
-                    FileName = $"{DataModel.FileName.Substring(0, DataModel.FileName.Length - 4)}_report.pdf"
+                    FileName = $"{Path.GetFileNameWithoutExtension(DataModel.FileName)}_report.pdf"
                 };
 
                 if (saveFileDialog.ShowDialog() == true)

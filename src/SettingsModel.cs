@@ -344,9 +344,17 @@ namespace MS800
             if (dlg.ShowDialog() == true)
             {
                 string selectedFileName = dlg.FileName;
-                // The image is built straight from the file path, with no cache option set.
-                BitmapImage img = new BitmapImage(new Uri(selectedFileName));
-                LogoNew = img;
+                // The image is built straight from the file path, with no cache option set. A file
+                // that is no readable image is reported and leaves LogoNew as it was.
+                try
+                {
+                    BitmapImage img = new BitmapImage(new Uri(selectedFileName));
+                    LogoNew = img;
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show(Localizations.resources["MessageBox_InvalidFile"].ToString(), Localizations.resources["MessageBox_Error"].ToString(), MessageBoxButton.OK, MessageBoxImage.Error);
+                }
 
             }
         }
